@@ -35,7 +35,7 @@ public class GameTests
     static PlayerInventory Inventory => Scenes.player.GetComponent<PlayerInventory>();
     static GameObject Named(string name) => Engine.objects.FirstOrDefault(o => o.name == name);
 
-    // A trigger of the script's type standing on the ground at x, left of the player's start.
+    // A trigger of the script's type standing on the ground at x.
     static T Place<T>(float x, float height = 0.5f) where T : Component, new() =>
         Scenes.Make(typeof(T).Name, x, height / 2, 0.5f, height).AddComponent<T>();
 
