@@ -11,7 +11,7 @@ Scenes.Register();
 SceneManager.LoadScene("MainMenu");
 Engine.Frame();
 Console.WriteLine(Scenes.State());
-for (string line; !quit && (line = Console.ReadLine()) != null;)
+for (string line; (line = Console.ReadLine()) != null;)
 {
     var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0) continue;
