@@ -23,7 +23,7 @@ public class NewBehaviourScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Raw axis gives -1, 0 or 1 with no smoothing, so the horizontal speed is 3, 0 or -3.
+        // Raw axis gives -1, 0 or 1 with no smoothing, so the horizontal speed is Speed, 0 or -Speed.
         Horizontal = Input.GetAxisRaw("Horizontal");
 
         Animator.SetBool("Running", Horizontal != 0.0f);
@@ -78,6 +78,6 @@ public class NewBehaviourScript : MonoBehaviour
     {
 
         // Overwrites x velocity every physics step but keeps y, so gravity and jumps still act.
-        Rigidbody2D.velocity = new Vector2(Horizontal * 3.0f, Rigidbody2D.velocity.y);
+        Rigidbody2D.velocity = new Vector2(Horizontal * Speed, Rigidbody2D.velocity.y);
     }
 }
