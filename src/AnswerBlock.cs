@@ -18,7 +18,6 @@ public class AnswerBlock : MonoBehaviour
         {
             gameManager.CheckAnswer(respuesta, numpreg, dataTypeText);
             Destroy(gameObject);
-            Destroy(gameObject);
         }
     }
 
