@@ -17,12 +17,12 @@ public class Logical : MonoBehaviour
     /// <summary>
     /// Question and answer pairs outside 1..3 and 1..6 match no case and change nothing.
     /// </summary>
-    public void CheckAnswer(int respos, int numpreg, TextMeshProUGUI dataTypeText) 
+    public void CheckAnswer(int respuesta, int numpreg, TextMeshProUGUI dataTypeText) 
     {
         switch(numpreg) 
         {
             // Question 1: answers 2, 4 and 5 are correct.
-            case 1: switch (respos) 
+            case 1: switch (respuesta) 
                     {
                     case 1:
                         dataTypeText.text = "¡Respuesta Incorrecta!";
@@ -57,7 +57,7 @@ public class Logical : MonoBehaviour
                     break;
            
             // Question 2: answers 2, 3 and 4 are correct.
-            case 2: switch (respos) 
+            case 2: switch (respuesta) 
                     {
                     case 1:
                         dataTypeText.text = "¡Respuesta Incorrecta!";
@@ -91,7 +91,7 @@ public class Logical : MonoBehaviour
                     }
                     break;
             // Question 3: answers 3, 5 and 6 are correct.
-            case 3: switch (respos) 
+            case 3: switch (respuesta) 
                     {
                     case 1:
                         dataTypeText.text = "¡Respuesta Incorrecta!";
